@@ -1,0 +1,70 @@
+internal abstract partial class BaseAsposeFileConverter : System.IDisposable {
+    protected unsafe std.ai* m_sFullPathLog;
+    protected unsafe std.ai* m_sOutputImagesFolderPathPtr;
+    protected unsafe std.ai* m_sStrItemFullPathPtr;
+    protected int m_nTotalPageCount;
+    protected string m_sAsposeLicenseFilename;
+    protected long m_nStratTimeTicks;
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    protected abstract bool InitAsposeDocument();
+    protected abstract void SetSavingOptions();
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    protected abstract bool SaveSingleImageJpeg(int nPageNumber);
+    protected abstract void UpdatePageCount();
+    protected abstract void UpdateLicenseFilename();
+    protected abstract unsafe std.ai* GetExtentionStrOfContent(std.ai* p0);
+    private unsafe void ReleasePathStrings() {
+        std.ai* outputFolderPath;
+        std.ai* fullPathLog = m_sFullPathLog;
+        if (fullPathLog != null) {
+            Module1.aas(fullPathLog, true, 0u);
+            Module1.delete((void*)fullPathLog);
+        }
+
+        outputFolderPath = m_sOutputImagesFolderPathPtr;
+        if (outputFolderPath != null) {
+            Module1.aas(outputFolderPath, true, 0u);
+            Module1.delete((void*)outputFolderPath);
+        }
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    public bool DoFileConvert() {
+        int nPageIndex;
+
+        // Runs first so the licence filename is in place before the document is opened.
+        UpdateLicenseFilename();
+
+        // If the document cannot be opened, nothing is logged and false is returned.
+        if (!InitAsposeDocument())
+            return false;
+
+        SetSavingOptions();
+        UpdatePageCount();
+        StartedToLog();
+
+        // Pages go zero-based, 0 to m_nTotalPageCount - 1; a count of zero saves nothing but still
+        // logs the end.
+        for (nPageIndex = 0; nPageIndex < m_nTotalPageCount; nPageIndex++) {
+            // The first failing page stops the run: later pages are not saved and EndedToLog is
+            // skipped.
+            if (!SaveSingleImageJpeg(nPageIndex))
+                return false;
+        }
+
+        EndedToLog();
+        return true;
+    }
+
+    protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
+        // With disposing false, nothing is freed.
+        if (disposing) {
+            ReleasePathStrings();
+        }
+    }
+
+    public void Dispose() {
+        Dispose(true);
+        System.GC.SuppressFinalize((object)this);
+    }
+}
