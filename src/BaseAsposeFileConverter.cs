@@ -28,6 +28,16 @@ internal abstract partial class BaseAsposeFileConverter : System.IDisposable {
         }
     }
 
+    private unsafe void StartedToLog() {
+        m_nStratTimeTicks = System.DateTime.Now.Ticks;
+        System.IO.File.AppendAllText(Module1.ToManaged(m_sFullPathLog), $"{System.DateTime.Now} Started {Module1.ToManaged(m_sStrItemFullPathPtr)}: {m_nTotalPageCount} pages\n");
+    }
+
+    private unsafe void EndedToLog() {
+        long nElapsedMs = (System.DateTime.Now.Ticks - m_nStratTimeTicks) / System.TimeSpan.TicksPerMillisecond;
+        System.IO.File.AppendAllText(Module1.ToManaged(m_sFullPathLog), $"{System.DateTime.Now} Ended in {nElapsedMs} ms\n");
+    }
+
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     public bool DoFileConvert() {
         int nPageIndex;
