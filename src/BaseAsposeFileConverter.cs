@@ -4,7 +4,7 @@ internal abstract partial class BaseAsposeFileConverter : System.IDisposable {
     protected unsafe std.ai* m_sStrItemFullPathPtr;
     protected int m_nTotalPageCount;
     protected string m_sAsposeLicenseFilename;
-    protected long m_nStratTimeTicks;
+    protected long m_nStartTimeTicks;
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     protected abstract bool InitAsposeDocument();
     protected abstract void SetSavingOptions();
@@ -29,12 +29,12 @@ internal abstract partial class BaseAsposeFileConverter : System.IDisposable {
     }
 
     private unsafe void StartedToLog() {
-        m_nStratTimeTicks = System.DateTime.Now.Ticks;
+        m_nStartTimeTicks = System.DateTime.Now.Ticks;
         System.IO.File.AppendAllText(Module1.ToManaged(m_sFullPathLog), $"{System.DateTime.Now} Started {Module1.ToManaged(m_sStrItemFullPathPtr)}: {m_nTotalPageCount} pages\n");
     }
 
     private unsafe void EndedToLog() {
-        long nElapsedMs = (System.DateTime.Now.Ticks - m_nStratTimeTicks) / System.TimeSpan.TicksPerMillisecond;
+        long nElapsedMs = (System.DateTime.Now.Ticks - m_nStartTimeTicks) / System.TimeSpan.TicksPerMillisecond;
         System.IO.File.AppendAllText(Module1.ToManaged(m_sFullPathLog), $"{System.DateTime.Now} Ended in {nElapsedMs} ms\n");
     }
 
