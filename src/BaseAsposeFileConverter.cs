@@ -18,13 +18,13 @@ internal abstract partial class BaseAsposeFileConverter : System.IDisposable {
         std.ai* fullPathLog = m_sFullPathLog;
         if (fullPathLog != null) {
             Module1.aas(fullPathLog, true, 0u);
-            Module1.delete((void*)fullPathLog);
+            Module1.delete(fullPathLog);
         }
 
         outputFolderPath = m_sOutputImagesFolderPathPtr;
         if (outputFolderPath != null) {
             Module1.aas(outputFolderPath, true, 0u);
-            Module1.delete((void*)outputFolderPath);
+            Module1.delete(outputFolderPath);
         }
     }
 
@@ -75,6 +75,6 @@ internal abstract partial class BaseAsposeFileConverter : System.IDisposable {
 
     public void Dispose() {
         Dispose(true);
-        System.GC.SuppressFinalize((object)this);
+        System.GC.SuppressFinalize(this);
     }
 }
