@@ -12,7 +12,7 @@ internal abstract partial class BaseAsposeFileConverter : System.IDisposable {
     protected abstract bool SaveSingleImageJpeg(int nPageNumber);
     protected abstract void UpdatePageCount();
     protected abstract void UpdateLicenseFilename();
-    protected abstract unsafe std.ai* GetExtentionStrOfContent(std.ai* p0);
+    protected abstract unsafe std.ai* GetExtensionStrOfContent(std.ai* sContentPtr);
     private unsafe void ReleasePathStrings() {
         std.ai* outputFolderPath;
         std.ai* fullPathLog = m_sFullPathLog;

@@ -41,7 +41,7 @@ internal class PdfFileConverter : BaseAsposeFileConverter {
         // PDFtoImage needs no licence file, so none is set.
     }
 
-    protected override unsafe std.ai* GetExtentionStrOfContent(std.ai* p0) {
+    protected override unsafe std.ai* GetExtensionStrOfContent(std.ai* sContentPtr) {
         return Module1.NewString(".pdf");
     }
 }
