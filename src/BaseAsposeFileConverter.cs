@@ -9,7 +9,7 @@ internal abstract partial class BaseAsposeFileConverter : System.IDisposable {
     protected abstract bool InitAsposeDocument();
     protected abstract void SetSavingOptions();
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    protected abstract bool SaveSingleImageJpeg(int nPageNumber);
+    protected abstract bool SaveSingleImageJpeg(int nPageIndex);
     protected abstract void UpdatePageCount();
     protected abstract void UpdateLicenseFilename();
     protected abstract unsafe std.ai* GetExtensionStrOfContent(std.ai* sContentPtr);

@@ -23,10 +23,10 @@ internal class PdfFileConverter : BaseAsposeFileConverter {
         m_oRenderOptions = new PDFtoImage.RenderOptions { Dpi = 150 };
     }
 
-    protected override unsafe bool SaveSingleImageJpeg(int nPageNumber) {
+    protected override unsafe bool SaveSingleImageJpeg(int nPageIndex) {
         try {
-            string sImagePath = System.IO.Path.Combine(Module1.ToManaged(m_sOutputImagesFolderPathPtr), $"{nPageNumber + 1}.jpg");
-            PDFtoImage.Conversion.SaveJpeg(sImagePath, m_arrPdfBytes, nPageNumber, null, m_oRenderOptions);
+            string sImagePath = System.IO.Path.Combine(Module1.ToManaged(m_sOutputImagesFolderPathPtr), $"{nPageIndex + 1}.jpg");
+            PDFtoImage.Conversion.SaveJpeg(sImagePath, m_arrPdfBytes, nPageIndex, null, m_oRenderOptions);
             return true;
         } catch {
             return false;
